@@ -29,8 +29,6 @@ class Ehx
     /// \brief Method to open hexfile
     public void FileOpen(string pathAndFileName)
     {
-        // Counts lines separately from the reader, so this total may differ from the list built in
-        // CheckFile.
         m_totalNumberOfLines = File.ReadLines(pathAndFileName).Count();
         m_fileReader = new StreamReader(pathAndFileName);
     }
@@ -117,9 +115,10 @@ class Ehx
         if (m_fileReader != null)
         {
             HexFileStringList = m_fileReader.ReadToEnd().Replace("\r", "").Split('\n').ToList();
-            // Split leaves an empty last entry when the file ends with a newline; if it does not,
-            // the last real line is dropped.
-            HexFileStringList.RemoveAt(HexFileStringList.Count - 1);
+            // Split leaves an empty last entry when the file ends with a newline; a last line
+            // without newline stays.
+            if (HexFileStringList[HexFileStringList.Count - 1] == "")
+                HexFileStringList.RemoveAt(HexFileStringList.Count - 1);
             // Stops at the first failing line, so later lines are never decoded.
             for (int i = 0; ((i < HexFileStringList.Count) && (success != false)); i++)
             {

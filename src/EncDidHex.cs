@@ -110,8 +110,10 @@ class EncDidHex
             string input = m_fileReader.ReadToEnd().Replace("\r", "");
             HexFileStringList = input.Split('\n').ToList();
 
-            // Text ending in a newline leaves an empty last element after Split.
-            HexFileStringList.RemoveAt(HexFileStringList.Count - 1);
+            // Text ending in a newline leaves an empty last element after Split; a last line without
+            // newline stays.
+            if (HexFileStringList[HexFileStringList.Count - 1] == "")
+                HexFileStringList.RemoveAt(HexFileStringList.Count - 1);
 
             m_HexFileVersion = HexFileStringList[0];
 

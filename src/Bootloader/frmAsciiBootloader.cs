@@ -474,11 +474,8 @@ namespace Bootloader
                         bgwTestCommuncation.ReportProgress(100);
 
                         // BootLoaderCheckVersionSupported returns true when the version is
-                        // supported. Here m_Error therefore holds false for an unsupported version
-                        // and is set to true right after.
-                        m_Error = BootLoaderCheckVersionSupported(bootloaderVersion);
-
-                        if (m_Error == false)
+                        // supported; m_Error is set only when it is not.
+                        if (BootLoaderCheckVersionSupported(bootloaderVersion) == false)
                         {
                             MessageBox.Show("Unsupported firmware version: " + bootloaderVersion, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             // m_Error is set before Application.Exit so that FormClosing skips the
