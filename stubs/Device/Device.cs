@@ -43,7 +43,7 @@ namespace Device
 
         static int Main(string[] args)
         {
-            string vid = "0483", pid = "5740", name = "USB Serial Device", serial = null;
+            string vid = "0483", pid = "5740", name = "USB Serial Device";
             bool plainComPort = false;
             for (int i = 0; i < args.Length; i++)
             {
@@ -54,16 +54,14 @@ namespace Device
                     case "--version": m_version = args[++i]; break;
                     case "--port": m_port = args[++i]; break;
                     case "--name": name = args[++i]; break;
-                    case "--serial": serial = args[++i]; break;
-                    case "--flash": m_flashFile = args[++i]; break;
                     case "--com": plainComPort = true; break;
                     default:
-                        Console.Error.WriteLine("usage: Device.exe [--vid 0483] [--pid 5740] [--version 0000DE9] [--port COM7] [--name \"USB Serial Device\"] [--serial S] [--flash FILE] [--com]");
+                        Console.Error.WriteLine("usage: Device.exe [--vid 0483] [--pid 5740] [--version 0000DE9] [--port COM7] [--name \"USB Serial Device\"] [--com]");
                         return 2;
                 }
             }
-            m_deviceId = string.Format("USB\\VID_{0}&PID_{1}\\{2}", vid, pid, serial ?? "STANDIN" + m_port);
-            m_flashFile = m_flashFile ?? m_port + ".flash";
+            m_deviceId = string.Format("USB\\VID_{0}&PID_{1}\\{2}", vid, pid, "STANDIN" + m_port);
+            m_flashFile = m_port + ".flash";
 
             // The pty: the device holds both ends, so the link stays readable while the program
             // closes and reopens the port.

@@ -167,15 +167,13 @@ namespace DevComponents.DotNetBar.Controls
 
 namespace DevComponents.DotNetBar.Metro.ColorTables
 {
+    /// <summary>
+    /// The colours of the Metro look; they only choose a look and are not kept.
+    /// </summary>
     public class MetroColorGeneratorParameters
     {
         public MetroColorGeneratorParameters(Color canvasColor, Color baseColor)
         {
-            CanvasColor = canvasColor;
-            BaseColor = baseColor;
         }
-
-        public Color CanvasColor { get; private set; }
-        public Color BaseColor { get; private set; }
     }
 }
