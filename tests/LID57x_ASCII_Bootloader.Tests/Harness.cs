@@ -182,19 +182,16 @@ namespace LID57x_ASCII_Bootloader.Tests
             return (T)Form.Controls.Find(name, true).Single();
         }
 
-        public WizardPage Page
-        {
-            get { return Form.Controls.Find("wizBootloader", false).Single().Controls.OfType<WizardPage>().SingleOrDefault(page => page.Visible); }
-        }
-
+        /// <summary>
+        /// The name of the page the wizard shows.
+        /// </summary>
         public string PageName
         {
-            get { return Page == null ? null : Page.Name; }
-        }
-
-        public bool NextEnabled
-        {
-            get { return Find<Button>("buttonNext").Enabled; }
+            get
+            {
+                WizardPage page = Form.Controls.Find("wizBootloader", false).Single().Controls.OfType<WizardPage>().SingleOrDefault(shown => shown.Visible);
+                return page == null ? null : page.Name;
+            }
         }
 
         public void Click(string buttonName)
@@ -243,7 +240,6 @@ namespace LID57x_ASCII_Bootloader.Tests
         /// </summary>
         public void ReachFilePage()
         {
-            WaitFor(() => false, 300);
             Click("buttonNext");
             Assert.True(WaitFor(() => PageName == "wizPagSelecUpgradeFile"), "page: " + PageName + ", messages: " + string.Join("; ", Messages));
         }
