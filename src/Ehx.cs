@@ -50,7 +50,7 @@ class Ehx
         int factor, remainder;
         bool success = true;
 
-        if ((OriginalString.Length > 0) && (OriginalString.Length % 2 == 0)) // assume "2-byte" strings
+        if ((OriginalString.Length > 0) && (OriginalString.Length % 2 == 0) && OriginalString.All(Uri.IsHexDigit)) // assume "2-byte" strings
         {
             DecodedString = "";
             // The last hex pair is both the checksum and the decode key: its high nibble is
@@ -89,7 +89,7 @@ class Ehx
             DecodedString += length.ToString("X2"); //add the length back to the decoded string
         }
         else
-        {   // strange hexstring, not equal
+        {   // strange hexstring, not equal or not hex
             success = false;
         }
         return success;
@@ -115,6 +115,7 @@ class Ehx
         if (m_fileReader != null)
         {
             HexFileStringList = m_fileReader.ReadToEnd().Replace("\r", "").Split('\n').ToList();
+            m_fileReader.Close();
             // Split leaves an empty last entry when the file ends with a newline; a last line
             // without newline stays.
             if (HexFileStringList[HexFileStringList.Count - 1] == "")
@@ -128,8 +129,9 @@ class Ehx
                     success = false;
                     m_HexFileVersion = "Error in hexfile";
                 }
-                // Only a decoded line starting with this record prefix carries the version text.
-                if (b.Length >= 8 && b.Substring(0, 8) == "101F9000")
+                // Only a line that decoded without error and starts with this record prefix carries
+                // the version text.
+                if (success && b.Length >= 8 && b.Substring(0, 8) == "101F9000")
                 {
                     try
                     {
@@ -200,7 +202,7 @@ class Ehx
     /// \brief Destructor
     ~Ehx()
     {
-        // The reader stays open until finalization, so the file may stay locked until then.
+        // CheckFile closes the reader once it has read the file; one it never read is closed here.
         if (m_fileReader != null)
             m_fileReader.Close();
     }

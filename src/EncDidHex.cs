@@ -108,6 +108,7 @@ class EncDidHex
         {
             // Carriage returns are stripped so CRLF and LF files split the same way.
             string input = m_fileReader.ReadToEnd().Replace("\r", "");
+            m_fileReader.Close();
             HexFileStringList = input.Split('\n').ToList();
 
             // Text ending in a newline leaves an empty last element after Split; a last line without

@@ -119,16 +119,16 @@ class UsbCdcCommunication
             }
             else if (m_connectedPorts.Count > currentPorts.Length)
             {
-                foreach (ComportNameAndVidPid port in currentPorts)
+                // Tracked ports that are no longer found are closed and removed.
+                for (int i = 0; i < m_connectedPorts.Count; i++)
                 {
-                    for (int i = 0; i < m_connectedPorts.Count; i++)
+                    if (!Array.Exists(currentPorts, port => port.PortName == m_connectedPorts[i].PortName))
                     {
-                        if (port.PortName == m_connectedPorts[i].PortName)
-                        {
-                            m_connectedPorts[i].Close();
-                            m_connectedPorts[i].DataReceived -= new SerialDataReceivedEventHandler(sp_DataReceived);
-                            m_connectedPorts.RemoveAt(i);
-                        }
+                        removedPortNames.Add(m_connectedPorts[i].PortName);
+                        m_connectedPorts[i].Close();
+                        m_connectedPorts[i].DataReceived -= new SerialDataReceivedEventHandler(sp_DataReceived);
+                        m_connectedPorts.RemoveAt(i);
+                        i--;
                     }
                 }
             }
@@ -192,7 +192,8 @@ class UsbCdcCommunication
     public void SendData(string data)
     {
         m_lastCommand = data;
-        foreach (SerialPort port in m_connectedPorts)
+        // A copy is walked, since a device change rescans the list on another thread.
+        foreach (SerialPort port in m_connectedPorts.ToArray())
         {
             port.WriteLine(data);
         }

@@ -169,8 +169,11 @@ namespace Bootloader
         void m_usbCdc_OnDataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             // The received text is appended to the shared buffer. The state machines clear it
-            // before each command and read it from the worker thread.
-            m_receivedData += ((SerialPort)sender).ReadExisting();
+            // before each command and take it over from the worker thread.
+            lock (m_receivedDataLock)
+            {
+                m_receivedData += ((SerialPort)sender).ReadExisting();
+            }
         }
 
         /// <summary>
@@ -180,7 +183,10 @@ namespace Bootloader
         {
             // Serial port replies go into the same buffer as USB replies, so both state machines
             // read one source.
-            m_receivedData += serialPortDrv.ReadExisting();
+            lock (m_receivedDataLock)
+            {
+                m_receivedData += serialPortDrv.ReadExisting();
+            }
         }
 
         /// <summary>
@@ -196,6 +202,7 @@ namespace Bootloader
         private UsbCdcCommunication m_usbCdc;                                   //!< handle to USB CDC communication class
         private bool m_deviceConnected = false;                                 //!< indicates if the device is connected
         private string m_receivedData = "";                                     //!< variable used to check received data during firmware upload
+        private object m_receivedDataLock = new object();                       //!< guards m_receivedData between the receive handlers and the workers
         private Timer checkDeviceConnected;                                     //!< this timer is used to check if the device is connected. it is started when the wizardpage gets loaded
         /// <summary>
         /// This is set only when the device confirmed the closing command. It decides whether the
@@ -271,7 +278,12 @@ namespace Bootloader
             while ((!bgwTestCommuncation.CancellationPending) &&
                    ((m_testCommunicationState != TEST_COMMUNICATION_STATEMACHINE.ERROR) && (m_testCommunicationState != TEST_COMMUNICATION_STATEMACHINE.DONE)))
             {
-                receivedData += m_receivedData;
+                // What came since the last pass is moved to the local buffer.
+                lock (m_receivedDataLock)
+                {
+                    receivedData += m_receivedData;
+                    m_receivedData = "";
+                }
 
                 switch (m_testCommunicationState)
                 {
@@ -636,9 +648,9 @@ namespace Bootloader
         /// </summary>
         private void bgwTestCommuncation_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The wizard advances only when the test ended without a cancellation request. The
-            // cancel and error paths all call CancelAsync.
-            if (bgwTestCommuncation.CancellationPending == false)
+            // The wizard advances only when the test ended without an exception or a cancellation
+            // request. The cancel and error paths all call CancelAsync.
+            if (e.Error == null && bgwTestCommuncation.CancellationPending == false)
             {
                 //!< go to the next wizard page
                 wizPagTestCommunication.NextButtonEnabled = eWizardButtonState.True;
@@ -898,6 +910,7 @@ namespace Bootloader
             m_receivedData = "";                                        //!< variable used to check data received from device
             Stopwatch m_stopwatch = new Stopwatch();                    //!< stopwatch for the elapsed upload time
             string receivedData = "";                                   //!< acumulate received data variable
+            string lastCommand = "";                                    //!< last command written to the COM port, sent again on a timeout
             Stopwatch m_timeoutStopwatch = new Stopwatch();             //!< stopwatch for upload timeouts
             m_timeoutStopwatch.Start();
             // done is cleared so that a fresh run of this worker is not ended at once by the
@@ -907,10 +920,14 @@ namespace Bootloader
             //!< as long as the bootloading was not completed
             while ((!bgwBootloader.CancellationPending) && (!m_Timeout) && (!done))
             {
-                // Data collected by the receive handlers is appended to the local buffer on every
-                // pass. Each state that sends a command clears both buffers first, so an old reply
-                // cannot satisfy a new wait.
-                receivedData += m_receivedData;
+                // Data collected by the receive handlers since the last pass is moved to the local
+                // buffer on every pass. Each state that sends a command clears both buffers first,
+                // so an old reply cannot satisfy a new wait.
+                lock (m_receivedDataLock)
+                {
+                    receivedData += m_receivedData;
+                    m_receivedData = "";
+                }
                 // Stopwatch.Reset also stops the watch. Each state that resets the timeout
                 // therefore relies on this restart at the top of the next pass, so the measured
                 // time starts after the command was sent.
@@ -930,7 +947,8 @@ namespace Bootloader
                         }
                         else if (serialPortDrv.IsOpen)
                         {
-                            serialPortDrv.Write("BC\r");
+                            lastCommand = "BC\r";
+                            serialPortDrv.Write(lastCommand);
                         }
 
                         //!< initialize retry counter
@@ -972,7 +990,14 @@ namespace Bootloader
                                 {
                                     receivedData = "";      //!< clear receive buffer
                                     m_receivedData = "";
-                                    m_usbCdc.SendData(m_usbCdc.GetLastCommand());
+                                    if (m_deviceConnected)
+                                    {
+                                        m_usbCdc.SendData(m_usbCdc.GetLastCommand());
+                                    }
+                                    else if (serialPortDrv.IsOpen)
+                                    {
+                                        serialPortDrv.Write(lastCommand);
+                                    }
                                     m_timeoutStopwatch.Reset();
                                 }
                             }
@@ -990,7 +1015,8 @@ namespace Bootloader
                         }
                         else if (serialPortDrv.IsOpen)
                         {
-                            serialPortDrv.Write(m_EncDidHexFileHandle.GetNextLine());
+                            lastCommand = m_EncDidHexFileHandle.GetNextLine();
+                            serialPortDrv.Write(lastCommand);
                         }
 
                         m_timeoutStopwatch.Reset();
@@ -1038,7 +1064,14 @@ namespace Bootloader
                                 {
                                     receivedData = "";      //!< clear receive buffer
                                     m_receivedData = "";
-                                    m_usbCdc.SendData(m_usbCdc.GetLastCommand());
+                                    if (m_deviceConnected)
+                                    {
+                                        m_usbCdc.SendData(m_usbCdc.GetLastCommand());
+                                    }
+                                    else if (serialPortDrv.IsOpen)
+                                    {
+                                        serialPortDrv.Write(lastCommand);
+                                    }
                                     m_timeoutStopwatch.Reset();
                                 }
                             }
@@ -1073,7 +1106,8 @@ namespace Bootloader
                         }
                         else if (serialPortDrv.IsOpen)
                         {
-                            serialPortDrv.Write("BD" + m_EncDidHexFileHandle.GetHexFileVersion().ToString() + "\r");
+                            lastCommand = "BD" + m_EncDidHexFileHandle.GetHexFileVersion().ToString() + "\r";
+                            serialPortDrv.Write(lastCommand);
                             m_BootLoadingState = BOOTLOADER_STATEMACHINE.WAIT_END_BOOTMODE;     //!< we wait until the number of lines is confirmed
                         }
                         m_timeoutStopwatch.Reset();
@@ -1123,7 +1157,14 @@ namespace Bootloader
                                 {
                                     receivedData = "";      //!< clear receive buffer
                                     m_receivedData = "";
-                                    m_usbCdc.SendData(m_usbCdc.GetLastCommand());
+                                    if (m_deviceConnected)
+                                    {
+                                        m_usbCdc.SendData(m_usbCdc.GetLastCommand());
+                                    }
+                                    else if (serialPortDrv.IsOpen)
+                                    {
+                                        serialPortDrv.Write(lastCommand);
+                                    }
                                     m_timeoutStopwatch.Reset();
                                 }
                             }
@@ -1354,11 +1395,11 @@ namespace Bootloader
 
             // All Plug and Play devices are listed through WMI, and only those with "(COM" in the
             // caption are kept.
-            ManagementObjectSearcher searcher =
+            using (ManagementObjectSearcher searcher =
             new ManagementObjectSearcher("root\\CIMV2",
-                "SELECT * FROM Win32_PnPEntity");
-
-            foreach (ManagementObject queryObj in searcher.Get())
+                "SELECT * FROM Win32_PnPEntity"))
+            using (ManagementObjectCollection queryObjs = searcher.Get())
+            foreach (ManagementObject queryObj in queryObjs)
             {
                 try
                 {

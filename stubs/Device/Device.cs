@@ -7,6 +7,8 @@
 //   a data line  -> :OK\r       (kept in its flash file), or NO\r if it is not an even number of hex digits
 //   other        -> NO\r
 // Commands end in \r; a data line ends in \n or when the line goes quiet. Ctrl+C or a kill unplugs it.
+// --miss <line> leaves the first such command or data line unanswered, as if the line lost it;
+// --pace <ms> waits that long between the characters of each answer, as a slow line delivers them.
 using System;
 using System.IO;
 using System.Linq;
@@ -29,6 +31,8 @@ namespace Device
         private static string m_usbserValue;            //!< the value under usbser\Enum that lists it, or null
         private static string m_version = "0000DE9";
         private static string m_flashFile;
+        private static string m_miss;                   //!< the command or data line left unanswered once, or null
+        private static int m_paceMs;                    //!< the pause between the characters of an answer
 
         [DllImport("libc")] private static extern int posix_openpt(int flags);
         [DllImport("libc")] private static extern int grantpt(int fd);
@@ -55,8 +59,10 @@ namespace Device
                     case "--port": m_port = args[++i]; break;
                     case "--name": name = args[++i]; break;
                     case "--com": plainComPort = true; break;
+                    case "--miss": m_miss = args[++i]; break;
+                    case "--pace": m_paceMs = int.Parse(args[++i]); break;
                     default:
-                        Console.Error.WriteLine("usage: Device.exe [--vid 0483] [--pid 5740] [--version 0000DE9] [--port COM7] [--name \"USB Serial Device\"] [--com]");
+                        Console.Error.WriteLine("usage: Device.exe [--vid 0483] [--pid 5740] [--version 0000DE9] [--port COM7] [--name \"USB Serial Device\"] [--com] [--miss line] [--pace ms]");
                         return 2;
                 }
             }
@@ -146,6 +152,12 @@ namespace Device
         private static void Answer(int master, string line, bool isCommand)
         {
             string answer;
+            if (line == m_miss)
+            {
+                m_miss = null;
+                Console.WriteLine("{0} -> (missed)", line);
+                return;
+            }
             if (isCommand && line == "V")
             {
                 answer = "V" + m_version + "\rOK\r";
@@ -170,8 +182,11 @@ namespace Device
                 answer = "NO\r";
             }
             Console.WriteLine("{0} -> {1}", line, answer.Replace("\r", "\\r"));
-            byte[] bytes = Encoding.ASCII.GetBytes(answer);
-            write(master, bytes, (IntPtr)bytes.Length);
+            foreach (byte[] bytes in m_paceMs > 0 ? answer.Select(ch => new[] { (byte)ch }) : new[] { Encoding.ASCII.GetBytes(answer) })
+            {
+                Thread.Sleep(m_paceMs);
+                write(master, bytes, (IntPtr)bytes.Length);
+            }
         }
 
         /// <summary>

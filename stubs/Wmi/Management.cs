@@ -30,7 +30,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable<ManagementObject>
+    public class ManagementObjectCollection : IEnumerable<ManagementObject>, IDisposable
     {
         private List<ManagementObject> m_objects;
 
@@ -48,9 +48,16 @@ namespace System.Management
         {
             return GetEnumerator();
         }
+
+        /// <summary>
+        /// Nothing is held: the registry keys were closed as the objects were read.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private string m_className;
 
@@ -84,6 +91,13 @@ namespace System.Management
                 }
             }
             return new ManagementObjectCollection(objects);
+        }
+
+        /// <summary>
+        /// Nothing is held between queries.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         /// <summary>

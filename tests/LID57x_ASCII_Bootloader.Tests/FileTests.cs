@@ -48,6 +48,10 @@ namespace LID57x_ASCII_Bootloader.Tests
             ehx = new Ehx(TestFile.Write(wrongChecksum + "\n" + lines[1] + "\n", ".ehx"));
             Assert.False(ehx.CheckFile());
             Assert.Equal("Error in hexfile", ehx.GetHexFileVersion());
+
+            ehx = new Ehx(TestFile.Write(lines[0] + "\nZZ" + lines[1].Substring(2) + "\n", ".ehx"));
+            Assert.False(ehx.CheckFile());
+            Assert.Equal("Error in hexfile", ehx.GetHexFileVersion());
         }
 
         [Fact]

@@ -50,7 +50,8 @@ namespace LID57x_ASCII_Bootloader.Tests
         {
             UiThread.Run(() =>
             {
-                using (Device device = new Device("--com"))
+                // The device misses the closing command once: the wizard sends it again on the COM port.
+                using (Device device = new Device("--com", "--miss", "BD0000DEA"))
                 using (Wizard wizard = new Wizard())
                 {
                     wizard.Click("buttonNext");
@@ -109,7 +110,8 @@ namespace LID57x_ASCII_Bootloader.Tests
         {
             UiThread.Run(() =>
             {
-                using (Device device = new Device("--version", "0000DE9"))
+                // The device's answers come a character at a time.
+                using (Device device = new Device("--version", "0000DE9", "--pace", "20"))
                 using (Wizard wizard = new Wizard())
                 {
                     wizard.ReachFilePage();
