@@ -42,12 +42,11 @@ class Ehx
     // Private method to decode a single line inside hexfile
     bool DecodeString(String OriginalString, ref String DecodedString)
     {
-        int length;
-        int checksum;
-        int decodeCount;
-        int signedShift;
+        int chkSum;
+        int calculatedChkSum;
+        int decodedByte;
         int i;
-        int factor, remainder;
+        int code, numBits;
         bool success = true;
 
         if ((OriginalString.Length > 0) && (OriginalString.Length % 2 == 0) && OriginalString.All(Uri.IsHexDigit)) // assume "2-byte" strings
@@ -55,38 +54,38 @@ class Ehx
             DecodedString = "";
             // The last hex pair is both the checksum and the decode key: its high nibble is
             // subtracted from each byte, its low nibble sets the rotate count.
-            length = Convert.ToInt16(OriginalString.Substring(OriginalString.Length - 2, 2), 16);
-            factor = length / 16;
-            remainder = (length % 16);
-            checksum = 0;
+            chkSum = Convert.ToInt16(OriginalString.Substring(OriginalString.Length - 2, 2), 16);
+            code = chkSum / 16;
+            numBits = (chkSum % 16);
+            calculatedChkSum = 0;
             // The final pair is the key, so only the pairs before it are decoded.
             for (i = 0; i < ((OriginalString.Length - 2) / 2); i++)
             {
-                decodeCount = Convert.ToInt16(OriginalString.Substring(i * 2, 2), 16);
-                for (var j = 0; j < remainder; j++)
+                decodedByte = Convert.ToInt16(OriginalString.Substring(i * 2, 2), 16);
+                for (var j = 0; j < numBits; j++)
                 {
                     // Rotate the byte right by one bit within 8 bits, e.g. 0x03 becomes 0x81;
                     // repeated 0 to 15 times.
-                    decodeCount = ((decodeCount >> 1) | (decodeCount << 7)) & 0xFF;
+                    decodedByte = ((decodedByte >> 1) | (decodedByte << 7)) & 0xFF;
                 }
-                decodeCount -= factor;
-                decodeCount &= 0xFF; 	//truncate the value to make sure it lies between 00 and FF
+                decodedByte -= code;
+                decodedByte &= 0xFF; 	//truncate the value to make sure it lies between 00 and FF
 
-                checksum += decodeCount;
-                checksum &= 0xFF;
+                calculatedChkSum += decodedByte;
+                calculatedChkSum &= 0xFF;
 
-                DecodedString += decodeCount.ToString("X2");
+                DecodedString += decodedByte.ToString("X2");
             }
             // Two's complement of the byte sum, e.g. a sum of 0x34 gives 0xCC; it must equal the
             // trailing pair.
-            checksum = (((checksum ^ 0xFF) + 1) & 0xFF); 	//calculate the 2's complement of the checksum
-            if (checksum != length)
+            calculatedChkSum = (((calculatedChkSum ^ 0xFF) + 1) & 0xFF); 	//calculate the 2's complement of the checksum
+            if (calculatedChkSum != chkSum)
             {
                 // the checksum is incorrect
                 success = false;
             }
             // The key pair is appended undecoded, so decoded lines keep the encoded line's length.
-            DecodedString += length.ToString("X2"); //add the length back to the decoded string
+            DecodedString += chkSum.ToString("X2"); //add the checksum back to the decoded string
         }
         else
         {   // strange hexstring, not equal or not hex
@@ -105,8 +104,8 @@ class Ehx
     /// \return true if the hexfile is valid, false if an error occured (see GetHexFileVersion). 
     public bool CheckFile()
     {
-        string str;
-        string b = "";
+        string line;
+        string decodedLine = "";
         bool success = true;
 
         HexFileStringList = new List<string>();
@@ -123,51 +122,50 @@ class Ehx
             // Stops at the first failing line, so later lines are never decoded.
             for (int i = 0; ((i < HexFileStringList.Count) && (success != false)); i++)
             {
-                str = HexFileStringList[i];
-                if (DecodeString(str, ref b) != true)
+                line = HexFileStringList[i];
+                if (DecodeString(line, ref decodedLine) != true)
                 {
                     success = false;
                     m_HexFileVersion = "Error in hexfile";
                 }
                 // Only a line that decoded without error and starts with this record prefix carries
                 // the version text.
-                if (success && b.Length >= 8 && b.Substring(0, 8) == "101F9000")
+                if (success && decodedLine.Length >= 8 && decodedLine.Substring(0, 8) == "101F9000")
                 {
                     try
                     {
-                        var t = b.Substring(8);
+                        var recordData = decodedLine.Substring(8);
                         // Characters sit in every second byte (4 hex digits per step), so only the
                         // first byte of each pair is read.
-                        for (int ix=0;ix< (t.Length/4); ix++)
+                        for (int ix=0;ix< (recordData.Length/4); ix++)
                         {
-                            string temp3=t.Substring(ix*4, 2);
-                            char temp2 = (char)Convert.ToInt16(temp3, 16);
-                            if ((temp2 >= '0' && temp2 <= '9') || (temp2 >= 'A' && temp2 <= 'Z') || (temp2 >= 'a' && temp2 <= 'z') || (temp2 == '\0'))
-                                m_HexFileVersion += temp2;
+                            char versionChar = (char)Convert.ToInt16(recordData.Substring(ix*4, 2), 16);
+                            if ((versionChar >= '0' && versionChar <= '9') || (versionChar >= 'A' && versionChar <= 'Z') || (versionChar >= 'a' && versionChar <= 'z') || (versionChar == '\0'))
+                                m_HexFileVersion += versionChar;
                             else
                             { 
                                 success = false;
                             }
                         }
                         // next line, too
-                        string temp = "";
+                        string nextDecodedLine = "";
                         // The version continues on the following line; if this is the last line
                         // the index throws and the catch reports an error.
-                        if (DecodeString(HexFileStringList[i + 1], ref temp) != true)
+                        if (DecodeString(HexFileStringList[i + 1], ref nextDecodedLine) != true)
                         {
                             success = false;
                             m_HexFileVersion = "Error in hexfile";
                         }
                         else
                         {
-                            t = temp.Substring(8);
-                            for (int ix = 0; ix < (t.Length / 4); ix++)
+                            recordData = nextDecodedLine.Substring(8);
+                            for (int ix = 0; ix < (recordData.Length / 4); ix++)
                             {
-                                char temp2 = (char)Convert.ToInt16(t.Substring(ix * 4, 2), 16);
+                                char versionChar = (char)Convert.ToInt16(recordData.Substring(ix * 4, 2), 16);
                                 // Unlike the first line, characters outside the allowed set are
                                 // skipped here without failing the check.
-                                if ((temp2 >= '0' && temp2 <= '9') || (temp2 >= 'A' && temp2 <= 'Z') || (temp2 >= 'a' && temp2 <= 'z') || (temp2 == '\0'))
-                                    m_HexFileVersion += temp2;
+                                if ((versionChar >= '0' && versionChar <= '9') || (versionChar >= 'A' && versionChar <= 'Z') || (versionChar >= 'a' && versionChar <= 'z') || (versionChar == '\0'))
+                                    m_HexFileVersion += versionChar;
                             }
                         }
                     }
