@@ -30,10 +30,7 @@ class EncDidHex
 
     public string GetNextLine()
     {
-        string tempNum;
-        tempNum = HexFileStringList[m_currentLine];
-        m_currentLine++;
-        return tempNum;
+        return HexFileStringList[m_currentLine++];
     }
 
     /// <summary>

@@ -957,7 +957,7 @@ namespace Bootloader
                         m_timeoutStopwatch.Reset();
                         BeginInvoke(new Action(() => lblBootloaderTask.Text = String.Format("Initializing bootloader..")));
                         BeginInvoke(new Action(() => lblLineNumber.Text = string.Format("line {0} of {1}", m_EncDidHexFileHandle.GetCurrentLineNumber(), m_EncDidHexFileHandle.GetTotalNumberOfLines())));
-                        bgwBootloader.ReportProgress((int)((m_EncDidHexFileHandle.GetCurrentLineNumber() * 100) / m_EncDidHexFileHandle.GetTotalNumberOfLines()));
+                        bgwBootloader.ReportProgress((m_EncDidHexFileHandle.GetCurrentLineNumber() * 100) / m_EncDidHexFileHandle.GetTotalNumberOfLines());
 
                         m_BootLoadingState = BOOTLOADER_STATEMACHINE.WAIT_INIT_BOOTLOAD;    //!< change state
                         break;
@@ -1022,7 +1022,7 @@ namespace Bootloader
                         m_timeoutStopwatch.Reset();
                         BeginInvoke(new Action(() => lblBootloaderTask.Text = String.Format("Sending file")));
                         BeginInvoke(new Action(() => lblLineNumber.Text = string.Format("line {0} of {1}", m_EncDidHexFileHandle.GetCurrentLineNumber(), m_EncDidHexFileHandle.GetTotalNumberOfLines())));
-                        bgwBootloader.ReportProgress((int)((m_EncDidHexFileHandle.GetCurrentLineNumber() * 100) / m_EncDidHexFileHandle.GetTotalNumberOfLines()));
+                        bgwBootloader.ReportProgress((m_EncDidHexFileHandle.GetCurrentLineNumber() * 100) / m_EncDidHexFileHandle.GetTotalNumberOfLines());
                         m_BootLoadingState = BOOTLOADER_STATEMACHINE.WAIT_LINE_RESPONSE;
                         break;
 
@@ -1101,12 +1101,12 @@ namespace Bootloader
                         {
                             // The closing command is "BD" followed by the file's version string
                             // and a carriage return.
-                            m_usbCdc.SendData("BD" + m_EncDidHexFileHandle.GetHexFileVersion().ToString() + "\r");
+                            m_usbCdc.SendData("BD" + m_EncDidHexFileHandle.GetHexFileVersion() + "\r");
                             m_BootLoadingState = BOOTLOADER_STATEMACHINE.WAIT_END_BOOTMODE;     //!< we wait until the number of lines is confirmed
                         }
                         else if (serialPortDrv.IsOpen)
                         {
-                            lastCommand = "BD" + m_EncDidHexFileHandle.GetHexFileVersion().ToString() + "\r";
+                            lastCommand = "BD" + m_EncDidHexFileHandle.GetHexFileVersion() + "\r";
                             serialPortDrv.Write(lastCommand);
                             m_BootLoadingState = BOOTLOADER_STATEMACHINE.WAIT_END_BOOTMODE;     //!< we wait until the number of lines is confirmed
                         }
